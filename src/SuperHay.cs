@@ -5,7 +5,7 @@ using Verse;
 namespace SuperHay {
     public class SuperHay: Plant {
         public override float GrowthRate => base.GrowthRate * wc.GrowthBoost;
-        private WC wc = WCInstance.WorldComponent;
+        private WC wc => WCInstance.WorldComponent;
         public override int YieldNow() {
             // Every yield query counts as one harvest and feeds the boost curve.
             wc.HarvestCount++;

@@ -6,8 +6,8 @@ using Verse;
 namespace SuperHay {
     internal class WC : WorldComponent {
         public int   HarvestCount;
-        public float GrowthBoost;
-        public float YieldBoost;
+        public float GrowthBoost = 1;
+        public float YieldBoost  = 1;
         Func<float, float> Sigmoid = x => 1 / (1 + Mathf.Exp(-x));
         int tick = 0;
         public WC(World world) : base(world) { }
@@ -24,7 +24,7 @@ namespace SuperHay {
         }
         public override void FinalizeInit(bool fromLoad) {
             base.FinalizeInit(fromLoad);
-            HarvestCount              = 0;
+            if (!fromLoad) HarvestCount = 0;
             // Clearing the static cache makes the next lookup fetch this world's component.
             WCInstance.WorldComponent = null;
         }

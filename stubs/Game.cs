@@ -45,7 +45,6 @@ namespace Verse {
         public static void Main(string[] args) {
             var mod = Assembly.LoadFrom("Assemblies/SuperHay.dll");
             Start(mod, false);
-            Tick(900);
             foreach (var arg in args) {
                 if (arg == "load") { Start(mod, true); continue; }
                 var plant = (Plant)mod.CreateInstance("SuperHay.SuperHay");

@@ -6,7 +6,6 @@ public class SuperHayTests {
     [Fact]
     public void HarvestsRaiseGrowthAndYieldOnEvery900thTick() {
         Game.Start(mod, false);
-        Game.Tick(900);
         var plant = new SuperHay.SuperHay { harvestYield = 7 };
         for (int i = 0; i < 924; i++) Assert.Equal(7, plant.YieldNow());
         Game.Tick(899);
@@ -19,16 +18,15 @@ public class SuperHayTests {
     [Fact]
     public void LoadingKeepsBoostsAndEachWorldUsesItsOwn() {
         Game.Start(mod, false);
-        Game.Tick(900);
-        var plant = new SuperHay.SuperHay();
+        var plant = new SuperHay.SuperHay { harvestYield = 7 };
         for (int i = 0; i < 1000; i++) plant.YieldNow();
         Game.Tick(900);
         Game.Start(mod, true);
-        plant = new SuperHay.SuperHay { harvestYield = 7 };
         Assert.Equal(1.32, plant.GrowthRate, 2);
         Assert.Equal(9, plant.YieldNow());
-        Game.Start(mod, false);
         Game.Tick(900);
-        Assert.Equal(1, new SuperHay.SuperHay().GrowthRate);
+        Assert.Equal(1.32, plant.GrowthRate, 2);
+        Game.Start(mod, false);
+        Assert.Equal(1, plant.GrowthRate);
     }
 }
