@@ -14,7 +14,7 @@ namespace SuperHay {
         }
 
         public override IEnumerable<Gizmo> GetGizmos() {
-            foreach (var Gizmo in base.GetGizmos()) yield return Gizmo;
+            foreach (var gizmo in base.GetGizmos()) yield return gizmo;
         }
     }
 }
