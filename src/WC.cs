@@ -40,8 +40,7 @@ namespace SuperHay {
         public static WC WorldComponent {
             get {
                 if (worldComponent == null) {
-                    var World = Find.World;
-                    worldComponent = World?.GetComponent<WC>();
+                    worldComponent = Find.World?.GetComponent<WC>();
                 }
                 return worldComponent;
             }
